@@ -26,7 +26,7 @@ namespace UKSearch
                     System.Threading.Thread.Sleep(100);
                 }
 
-                return output;
+                return output ?? throw error;
                 }
             return "Kullanıcı adı ya da şifre hatalı";
         }
@@ -34,24 +34,33 @@ namespace UKSearch
         /// Shared between GetList and GetListFromDelphi. An empty string means no result yet.
         /// </summary>
         private string output = "";
+        private Exception error;
         public async void GetList(string querystring,int querypages)
         {
             
-            List<YoutubeVideoInfo> videoInfos = new List<YoutubeVideoInfo>();
-            var videoSearch = new VideoSearch();
-            var res = await videoSearch.GetVideos(querystring, querypages);
-            foreach (var item in res)
+            try
             {
-                YoutubeVideoInfo youtubeVideoInfo = new YoutubeVideoInfo(item.getTitle(),item.getAuthor(),item.getDescription(),item.getUrl(),item.getThumbnail(),item.getViewCount(),item.getDuration());
-                videoInfos.Add(youtubeVideoInfo);
+                List<YoutubeVideoInfo> videoInfos = new List<YoutubeVideoInfo>();
+                var videoSearch = new VideoSearch();
+                var res = await videoSearch.GetVideos(querystring, querypages);
+                foreach (var item in res)
+                {
+                    YoutubeVideoInfo youtubeVideoInfo = new YoutubeVideoInfo(item.getTitle(),item.getAuthor(),item.getDescription(),item.getUrl(),item.getThumbnail(),item.getViewCount(),item.getDuration());
+                    videoInfos.Add(youtubeVideoInfo);
+                }
+
+
+
+                // Serializes as a JSON array of objects whose keys are the property names of
+                // YoutubeVideoInfo.
+                JavaScriptSerializer js = new JavaScriptSerializer();
+                output = js.Serialize(videoInfos);
             }
-
-
-
-            // Serializes as a JSON array of objects whose keys are the property names of
-            // YoutubeVideoInfo.
-            JavaScriptSerializer js = new JavaScriptSerializer();
-            output = js.Serialize(videoInfos);
+            catch (Exception e)
+            {
+                error = e;
+                output = null;
+            }
         }
 
     }

@@ -1,5 +1,4 @@
-// Stand-in for the YouTubeSearch library and YouTube: searches the catalogue videos.txt beside the
-// program instead of YouTube.
+// Stand-in for the YouTubeSearch library and YouTube: searches videos.txt beside the program.
 using System;
 using System.Collections.Generic;
 using System.IO;

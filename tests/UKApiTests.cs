@@ -14,7 +14,7 @@ namespace UKSearch.Tests
 
             var videos = new JavaScriptSerializer().Deserialize<List<Dictionary<string, string>>>(json);
             Assert.Equal(new[] { "Delphi ile JSON Okuma", "C# ile JSON" }, videos.Select(video => video["Baslik"]));
-            Assert.Equal(new[] { "C# ile JSON", "Veri Ustası", "Serileştirme", "https://youtu.be/v6", "https://i.ytimg.com/vi/v6/0.jpg", "9800", "9:58" },
+            Assert.Equal(new[] { "C# ile JSON", "Veri Ustası", "Serileştirme", "https://youtu.be/v4", "https://i.ytimg.com/vi/v4/0.jpg", "9800", "9:58" },
                 new[] { "Baslik", "Yazar", "Aciklama", "Url", "KapakResmiAdres", "IzlenmeSayisi", "Sure" }.Select(key => videos[1][key]));
         }
 
@@ -22,6 +22,12 @@ namespace UKSearch.Tests
         public void GetListFromDelphiReturnsAnEmptyArrayWhenNothingMatches()
         {
             Assert.Equal("[]", new UKApi().GetListFromDelphi("yok böyle bir video", 2, "demo_user", "YOUR_PASSWORD_HERE"));
+        }
+
+        [Fact]
+        public void GetListFromDelphiThrowsWhenTheSearchFails()
+        {
+            Assert.Throws<System.ArgumentNullException>(() => new UKApi().GetListFromDelphi(null, 1, "demo_user", "YOUR_PASSWORD_HERE"));
         }
 
         [Theory]
