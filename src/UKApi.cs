@@ -45,8 +45,7 @@ namespace UKSearch
                 var res = await videoSearch.GetVideos(querystring, querypages);
                 foreach (var item in res)
                 {
-                    YoutubeVideoInfo youtubeVideoInfo = new YoutubeVideoInfo(item.getTitle(),item.getAuthor(),item.getDescription(),item.getUrl(),item.getThumbnail(),item.getViewCount(),item.getDuration());
-                    videoInfos.Add(youtubeVideoInfo);
+                    videoInfos.Add(new YoutubeVideoInfo(item.getTitle(),item.getAuthor(),item.getDescription(),item.getUrl(),item.getThumbnail(),item.getViewCount(),item.getDuration()));
                 }
 
 
